@@ -1,0 +1,5 @@
+using UnityEngine;
+
+public class RCCCameraOrbit : MonoBehaviour {
+	public static bool isCameramoving;
+}

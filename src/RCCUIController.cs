@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class RCCUIController : MonoBehaviour {
+	public bool pressing;
+	public float input;
+}
