@@ -46,7 +46,6 @@ public class Purchaser : MonoBehaviour, IStoreListener
 
 
 
-    private int totalCash;
 	public GameObject restoreBtnObj;
 	public GameObject toHideMenu;
 
@@ -281,37 +280,31 @@ public class Purchaser : MonoBehaviour, IStoreListener
 		if (String.Equals(args.purchasedProduct.definition.id, kProductIDCar10Consumable, StringComparison.Ordinal))
         {
             Debug.Log(string.Format("ProcessPurchase: PASS. Product: '{0}'", args.purchasedProduct.definition.id));
-            totalCash = PlayerPrefs.GetInt("Coins") + 1000000;
-            PlayerPrefs.SetInt("Coins", totalCash);
+            PlayerPrefs.SetInt("Coins", PlayerPrefs.GetInt("Coins") + 1000000);
             PlayerPrefs.SetInt("isPurchased", 1);
         }
 
 		else if (String.Equals(args.purchasedProduct.definition.id, kProductIDCar9Consumable, StringComparison.Ordinal))
 		{
 			Debug.Log(string.Format("ProcessPurchase: PASS. Product: '{0}'", args.purchasedProduct.definition.id));
-			totalCash = PlayerPrefs.GetInt("Coins") + 500000;
-			PlayerPrefs.SetInt("Coins", totalCash);
+			PlayerPrefs.SetInt("Coins", PlayerPrefs.GetInt("Coins") + 500000);
 			PlayerPrefs.SetInt("isPurchased", 1);
 		}
 		else if (String.Equals (args.purchasedProduct.definition.id, kProductIDCar4Consumable, StringComparison.Ordinal)) {
 			Debug.Log (string.Format ("ProcessPurchase: PASS. Product: '{0}'", args.purchasedProduct.definition.id));
-			totalCash = PlayerPrefs.GetInt ("Coins") + 100000;
-			PlayerPrefs.SetInt ("Coins", totalCash);
+			PlayerPrefs.SetInt ("Coins", PlayerPrefs.GetInt ("Coins") + 100000);
 			PlayerPrefs.SetInt ("isPurchased", 1);
 		} else if (String.Equals (args.purchasedProduct.definition.id, kProductIDCar3Consumable, StringComparison.Ordinal)) {
 			Debug.Log (string.Format ("ProcessPurchase: PASS. Product: '{0}'", args.purchasedProduct.definition.id));
-			totalCash = PlayerPrefs.GetInt ("Coins") + 50000;
-			PlayerPrefs.SetInt ("Coins", totalCash);
+			PlayerPrefs.SetInt ("Coins", PlayerPrefs.GetInt ("Coins") + 50000);
 			PlayerPrefs.SetInt ("isPurchased", 1);
 		} else if (String.Equals (args.purchasedProduct.definition.id, kProductIDCar2Consumable, StringComparison.Ordinal)) {
 			Debug.Log (string.Format ("ProcessPurchase: PASS. Product: '{0}'", args.purchasedProduct.definition.id));
-			totalCash = PlayerPrefs.GetInt ("Coins") + 10000;
-			PlayerPrefs.SetInt ("Coins", totalCash);
+			PlayerPrefs.SetInt ("Coins", PlayerPrefs.GetInt ("Coins") + 10000);
 			PlayerPrefs.SetInt ("isPurchased", 1);
 		} else if (String.Equals (args.purchasedProduct.definition.id, kProductIDCar1Consumable, StringComparison.Ordinal)) {
 			Debug.Log (string.Format ("ProcessPurchase: PASS. Product: '{0}'", args.purchasedProduct.definition.id));
-			totalCash = PlayerPrefs.GetInt ("Coins") + 1000;
-			PlayerPrefs.SetInt ("Coins", totalCash);
+			PlayerPrefs.SetInt ("Coins", PlayerPrefs.GetInt ("Coins") + 1000);
 			PlayerPrefs.SetInt ("isPurchased", 1);
 		} else if (String.Equals (args.purchasedProduct.definition.id, kProductIDCar11Consumable, StringComparison.Ordinal)) {
 			Debug.Log (string.Format ("ProcessPurchase: PASS. Product: '{0}'", args.purchasedProduct.definition.id));
@@ -322,8 +315,7 @@ public class Purchaser : MonoBehaviour, IStoreListener
 			}
 		} else if (String.Equals (args.purchasedProduct.definition.id, kProductIDCar5Consumable, StringComparison.Ordinal)) {
 			Debug.Log (string.Format ("ProcessPurchase: PASS. Product: '{0}'", args.purchasedProduct.definition.id));
-			totalCash = PlayerPrefs.GetInt ("Coins") + 5000;
-			PlayerPrefs.SetInt ("Coins", totalCash);
+			PlayerPrefs.SetInt ("Coins", PlayerPrefs.GetInt ("Coins") + 5000);
 			PlayerPrefs.SetInt ("NoAds", 1);
 			PlayerPrefs.SetInt ("Car16", 3);
 			PlayerPrefs.SetInt ("Spacial", 1);
